@@ -22,7 +22,7 @@ public class ShovelListener059 : MonoBehaviour {
 			gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			shovel.transform.localPosition = new Vector3(-0.1f, -1.6f, 0);
-			shovel.GetComponent<Entity> ().pickUp ();
+			shovel.GetComponent<Entity> ().PickUp ();
 			// Each tap shrinks the fire by 0.1 until its x scale is 0.4 or less; the next tap then
 			// puts it out.
 			if(fire.transform.localScale.x > 0.4f)

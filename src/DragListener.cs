@@ -1,0 +1,23 @@
+/*
+ * While isTouch is set, the object follows the finger, keeping the offset from where it was
+ * touched.
+ */
+using UnityEngine;
+
+public class DragListener : MonoBehaviour {
+
+
+	public bool isTouch;
+
+	private Vector3 touchDragStartPos;
+
+
+	private void OnTouchDown(Vector2 pos) {
+		if(isTouch) touchDragStartPos = transform.position - Camera.main.ScreenToWorldPoint(pos);
+	}
+
+	private void OnTouchDrag(Vector2 pos) {
+		if(isTouch) transform.position = Camera.main.ScreenToWorldPoint(pos) + touchDragStartPos;
+	}
+
+}
