@@ -179,12 +179,12 @@ public class Levels21To32Tests : Scene
 		}
 		Assert.True(a.GetBool("Hide"));
 		c.showOpened();
-		// Tilts giving the needle angle d: a unit quaternion at 0.02 s frames.
+		// A tilt of 1 g toward half the bearing d points the needle at d.
 		foreach (float d in new float[] { 90, 270, 180, 45, 225, 5, 135, 315, 90 })
 		{
 			Assert.False(Opened(exit));
 			float h = d * Mathf.PI / 360;
-			Player.Tilt(new Vector3(50 * Mathf.Sin(h), 50 * Mathf.Cos(h), 0));
+			Player.Tilt(new Vector3(Mathf.Sin(h), Mathf.Cos(h), 0));
 			Player.Step();
 		}
 		Assert.True(Opened(exit));

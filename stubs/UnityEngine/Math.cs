@@ -98,9 +98,11 @@ namespace UnityEngine
 		{
 			get
 			{
-				float m02 = 2f * (x * z + w * y), m22 = 1f - 2f * (x * x + y * y);
-				float m10 = 2f * (x * y + w * z), m11 = 1f - 2f * (x * x + z * z);
-				float m12 = 2f * (y * z - w * x), m00 = 1f - 2f * (y * y + z * z), m20 = 2f * (x * z - w * y);
+				// Read as the rotation of the normalised quaternion; a zero one reads as no rotation.
+				float n = x * x + y * y + z * z + w * w, s = n > 0f ? 2f / n : 0f;
+				float m02 = s * (x * z + w * y), m22 = 1f - s * (x * x + y * y);
+				float m10 = s * (x * y + w * z), m11 = 1f - s * (x * x + z * z);
+				float m12 = s * (y * z - w * x), m00 = 1f - s * (y * y + z * z), m20 = s * (x * z - w * y);
 				float ex, ey, ez;
 				if (m12 < 0.999999f && m12 > -0.999999f)
 				{
