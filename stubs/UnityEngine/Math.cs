@@ -151,21 +151,6 @@ namespace UnityEngine
 			return d > 1f - 1e-6f ? 0f : (float)Math.Acos(d) * 2f * (180f / Mathf.PI);
 		}
 
-		public static Quaternion Slerp (Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			float d = Dot(a, b);
-			if (d < 0f) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); d = -d; }
-			float wa = 1f - t, wb = t;
-			if (d < 0.9995f)
-			{
-				float theta = (float)Math.Acos(d), s = Mathf.Sin(theta);
-				wa = Mathf.Sin(wa * theta) / s;
-				wb = Mathf.Sin(wb * theta) / s;
-			}
-			return Normalize(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
-		}
-
 		static float Dot (Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 
 		static Quaternion Normalize (Quaternion q)
