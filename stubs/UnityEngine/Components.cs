@@ -20,16 +20,11 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : Component { return owner.GetComponent<T>(); }
 		public T GetComponentInChildren<T> () where T : Component { return owner.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T> () where T : Component { return owner.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T> (bool includeInactive) where T : Component { return owner.GetComponentsInChildren<T>(includeInactive); }
 
 		public void SendMessage (string methodName) { owner.SendMessage(methodName); }
 		public void SendMessage (string methodName, object value) { owner.SendMessage(methodName, value); }
 		public void SendMessage (string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
-		public void SendMessage (string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
-		public void SendMessageUpwards (string methodName) { owner.SendMessageUpwards(methodName); }
-		public void SendMessageUpwards (string methodName, object value) { owner.SendMessageUpwards(methodName, value); }
 		public void SendMessageUpwards (string methodName, SendMessageOptions options) { owner.SendMessageUpwards(methodName, options); }
-		public void SendMessageUpwards (string methodName, object value, SendMessageOptions options) { owner.SendMessageUpwards(methodName, value, options); }
 	}
 
 	public class Behaviour : Component

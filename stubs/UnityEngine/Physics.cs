@@ -18,25 +18,18 @@ namespace UnityEngine
 		public void AddTorque (float torque) { if (!isKinematic) angularVelocity += torque * Time.fixedDeltaTime / mass; }
 	}
 
-	// A unit box around the transform's position unless it is a BoxCollider2D.
+	// A unit box around the transform's position, scaled by lossyScale; rotation ignored.
 	public class Collider2D : Behaviour
 	{
-		// Box of size x lossyScale around position + center x lossyScale; rotation ignored.
 		internal bool OverlapPoint (Vector2 point)
 		{
-			BoxCollider2D box = this as BoxCollider2D;
-			Vector3 scale = transform.lossyScale;
-			Vector2 size = box != null ? box.size : new Vector2(1f, 1f), center = box != null ? box.center : Vector2.zero;
-			Vector3 c = transform.position + Vector3.Scale(center, scale);
-			float halfX = Mathf.Abs(size.x * scale.x) / 2f, halfY = Mathf.Abs(size.y * scale.y) / 2f;
-			return Mathf.Abs(point.x - c.x) <= halfX && Mathf.Abs(point.y - c.y) <= halfY;
+			Vector3 c = transform.position, scale = transform.lossyScale;
+			return Mathf.Abs(point.x - c.x) <= Mathf.Abs(scale.x) / 2f && Mathf.Abs(point.y - c.y) <= Mathf.Abs(scale.y) / 2f;
 		}
 	}
 
 	public sealed class BoxCollider2D : Collider2D
 	{
-		public Vector2 size { get; set; } = new Vector2(1f, 1f);
-		public Vector2 center { get; set; }
 	}
 
 	public sealed class PolygonCollider2D : Collider2D
