@@ -4,22 +4,11 @@
  */
 public class InvGameItem
 {
-	/// <summary>Qualities drawn 0 to 11; Earned is the last un-lucky one, Lucky (12) and beyond are lucky.</summary>
+	/// <summary>Qualities are drawn 0 to 11; Earned is the last un-lucky one, Lucky and beyond are lucky.</summary>
 	public enum Quality
 	{
-		Junk,
-		Poor,
-		Worn,
-		Common,
-		Sturdy,
-		Fine,
-		Superior,
-		Rare,
-		Masterwork,
-		Heroic,
-		Mythic,
-		Earned,
-		Lucky,
+		Earned = 11,
+		Lucky = 12,
 	}
 
 	public int id;
