@@ -1,6 +1,6 @@
 /*
- * While isTouch is set, the object follows the finger, keeping the offset from where it was
- * touched.
+ * While isTouch is set and its collider is on, the object follows the finger, keeping the offset
+ * from where it was touched.
  */
 using UnityEngine;
 
@@ -17,7 +17,7 @@ public class DragListener : MonoBehaviour {
 	}
 
 	private void OnTouchDrag(Vector2 pos) {
-		if(isTouch) transform.position = Camera.main.ScreenToWorldPoint(pos) + touchDragStartPos;
+		if(isTouch && collider2D.enabled) transform.position = Camera.main.ScreenToWorldPoint(pos) + touchDragStartPos;
 	}
 
 }

@@ -1,5 +1,5 @@
 /*
- * Asks for a code on the device keyboard, opened by show() (the scene wires keyboardButton to it).
+ * Asks for a code on the device keyboard, opened by show() or by a tap on keyboardButton.
  * When the keyboard is done with password typed, its object hears OnKeyboardSuccess; a wrong code only
  * closes the keyboard.
  */
@@ -14,6 +14,10 @@ public class KeyboardEngine : MonoBehaviour {
 	private TouchScreenKeyboard keyboard;
 
 
+	private void Awake() {
+		if(keyboardButton) keyboardButton.AddComponent<KeyboardButton>().keyboardEngine = this;
+	}
+
 	public void show() {
 		keyboard = TouchScreenKeyboard.Open("");
 	}
@@ -24,6 +28,16 @@ public class KeyboardEngine : MonoBehaviour {
 				SendMessage("OnKeyboardSuccess", SendMessageOptions.DontRequireReceiver);
 			}
 			keyboard = null;
+		}
+	}
+
+
+	// Hears the tap on the button from ExtraManager.
+	private class KeyboardButton : MonoBehaviour {
+		public KeyboardEngine keyboardEngine;
+
+		private void OnTouchClick() {
+			keyboardEngine.show();
 		}
 	}
 

@@ -60,8 +60,6 @@ public class Levels01To10Tests : Scene
 		Assert.True(Opened(e.entry));
 	}
 
-	static void Code(KeyboardEngine k, string code) { k.show(); Player.Type(code); Player.Step(); }
-
 	[Fact]
 	public void J03_ShakesDropStarsCodeOpens()
 	{
@@ -69,6 +67,7 @@ public class Levels01To10Tests : Scene
 		go.AddComponent<ShakeListener>();
 		KeyboardEngine k = go.AddComponent<KeyboardEngine>();
 		k.password = "42";
+		KeyButton(k);
 		Engine003 e = go.AddComponent<Engine003>();
 		e.entry = MakeExit();
 		e.stars = Obj("Stars").GetComponent<Animator>();
@@ -92,6 +91,7 @@ public class Levels01To10Tests : Scene
 		GameObject go = Obj("Engine", 0, 4);
 		KeyboardEngine k = go.AddComponent<KeyboardEngine>();
 		k.password = "7";
+		KeyButton(k);
 		Engine004 e = go.AddComponent<Engine004>();
 		e.entry = MakeExit();
 		e.password = "123";
@@ -160,6 +160,7 @@ public class Levels01To10Tests : Scene
 		GameObject go = Obj("Engine", 0, 4);
 		KeyboardEngine k = go.AddComponent<KeyboardEngine>();
 		k.password = "5";
+		KeyButton(k);
 		Engine006 e = go.AddComponent<Engine006>();
 		e.entry = MakeExit();
 		Element006 el = Add<Element006>("Element");
@@ -176,7 +177,7 @@ public class Levels01To10Tests : Scene
 		GameObject go = Obj("Engine", 0, 4);
 		KeyboardEngine k = go.AddComponent<KeyboardEngine>();
 		k.password = "9";
-		k.keyboardButton = Obj("KeyButton");
+		KeyButton(k);
 		k.keyboardButton.SetActive(false);
 		Engine007 e = go.AddComponent<Engine007>();
 		e.exit = MakeExit();
@@ -205,8 +206,10 @@ public class Levels01To10Tests : Scene
 		Assert.True(e.elements[1].isOn() && k.keyboardButton.activeSelf);
 		Tap(s0);
 		Assert.False(a.IsInInventory);
-		Player.Type("9");
+		Player.Type("8");
 		Player.Step();
+		Assert.False(Opened(e.exit));
+		Code(k, "9");
 		Assert.True(Opened(e.exit));
 	}
 
@@ -296,8 +299,12 @@ public class Levels01To10Tests : Scene
 		arrow.SendMessage("OnTriggerEnter2D", line);
 		Assert.Equal(new Vector3(-3, 0), piece.transform.localPosition);
 		Assert.False(piece.collider2D.enabled);
+		Player.Move(Camera.main.WorldToScreenPoint(new Vector3(0, 1)));
+		Player.Step();
+		Assert.Equal(new Vector3(-3, 0), piece.transform.localPosition);
 		Release();
 		arrow.SendMessage("OnTriggerExit2D", line);
-		Assert.True(piece.collider2D.enabled);
+		Drag(piece.gameObject, new Vector3(-3, -2));
+		Assert.Equal(-2, piece.transform.position.y, 3);
 	}
 }

@@ -40,13 +40,12 @@ public class Levels38To49Tests : Scene
 		GameObject go = Obj("Level");
 		KeyboardEngine keyboard = go.AddComponent<KeyboardEngine>();
 		keyboard.password = "4711";
+		KeyButton(keyboard);
 		Level038 level = go.AddComponent<Level038>();
 		level.exit = exit;
 		level.panels = Obj("Panels");
 		Player.Step();
-		keyboard.show();
-		Player.Type("4711");
-		Player.Step();
+		Code(keyboard, "4711");
 		Assert.False(level.panels.activeSelf);
 		Assert.True(Opened(exit));
 	}

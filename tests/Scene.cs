@@ -75,5 +75,11 @@ public abstract class Scene : IDisposable
 	/// <summary>Drags an inventory item from its slot onto target and lets go there.</summary>
 	protected static void Use(Entity item, GameObject target) { Drag(item.gameObject, target.transform.position); }
 
+	/// <summary>Gives k the scene's keyboard button, top left, which takes touches.</summary>
+	protected static void KeyButton(KeyboardEngine k) { (k.keyboardButton = Obj("KeyButton", -7, 3)).AddComponent<BoxCollider2D>(); }
+
+	/// <summary>Taps k's keyboard button and types code on the keyboard it opens.</summary>
+	protected static void Code(KeyboardEngine k, string code) { Tap(k.keyboardButton); Player.Type(code); Player.Step(); }
+
 	protected static void Shake() { Player.Tilt(new Vector3(0, 0, -3)); Player.Step(); Player.Tilt(new Vector3(0, 0, -1)); Player.Step(); }
 }
