@@ -55,6 +55,7 @@ public class Bell021 : MonoBehaviour
                 // it and are ignored until the next pause.
                 if (currentAmount == requiredIndex) {
                     nextNumber();
+                    currentAmount = requiredIndex;
                 }
            }
         }

@@ -22,11 +22,12 @@ public class HandleListenerLevel029 : MonoBehaviour {
 
 	/// <summary>
 	/// Each pull while the hose shows lowers the water by 0.2; after 6 pumps (from -2.1 to -3.3)
-	/// the box becomes clickable. Without the hose the pull only plays a sound.
+	/// the box becomes clickable. Without the hose, or after the sixth pump, the pull only plays a
+	/// sound.
 	/// </summary>
 	void OnTouchDown(Vector2 pos) {
 		TweenRotation.Begin (gameObject, 0.2f, Quaternion.Euler (new Vector3 (0, 0, 20)));
-		if (hose.GetComponent<SpriteRenderer>().enabled) {
+		if (hose.GetComponent<SpriteRenderer>().enabled && step < 6) {
 			hose.audio.Play ();
 			step ++;
 			currentPositionWater -= 0.2f;

@@ -88,6 +88,7 @@ public class Joystick014 : MonoBehaviour
     void OnTouchUp(Vector2 pos)
     {
         toUpdate = false;
+        item.rigidbody2D.isKinematic = true;
         touchPos = Vector2.zero;
     }
 

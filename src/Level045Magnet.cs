@@ -143,19 +143,19 @@ public class Level045Magnet : MonoBehaviour {
 					break;
 				}
 			} 
-			else if ((vA > 0 && vA < 45) || (vA < 0 && vA > -45)) 
+			else if ((vA >= 0 && vA < 45) || (vA < 0 && vA > -45)) 
 			{
 				move(DIRECTION_RIGHT);
 			} 
-			else if (vA > 45f && vA < 135) 
+			else if (vA >= 45f && vA < 135) 
 			{
 				move(DIRECTION_UP);
 			} 
-			else if ((vA > 135f && vA < 180) || (vA < -135f && vA > -180)) 
+			else if ((vA >= 135f && vA <= 180) || (vA < -135f && vA >= -180)) 
 			{
 				move(DIRECTION_LEFT);
 			} 
-			else if (vA > -135f && vA < -45) 
+			else if (vA >= -135f && vA <= -45) 
 			{
 				move(DIRECTION_DOWN);
 			}

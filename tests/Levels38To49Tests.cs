@@ -30,7 +30,7 @@ public class Levels38To49Tests : Scene
 		return c;
 	}
 
-	/// <summary>A finger's swipe is never quite straight (exactly 0 or 180 degrees move nothing).</summary>
+	/// <summary>A finger's swipe is never quite straight (exactly 0 or 180 degrees move nothing in levels 46 and 47).</summary>
 	static void Swipe(GameObject go, float dx, float dy) { Drag(go, go.transform.position + new Vector3(dx, dy + 0.2f, 0)); }
 
 	[Fact]
@@ -203,7 +203,7 @@ public class Levels38To49Tests : Scene
 		Player.Run(0.2f);
 		Assert.Same(a, c[0].item);
 		Assert.Null(c[2].item);
-		Swipe(b, -2, 0);
+		Drag(b, b.transform.position + new Vector3(-2, 0, 0));
 		Assert.Same(b, c[1].item);
 		Tap(a);
 		a.GetComponent<Level045Magnet>().checkMagnets();
