@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class RightHead : MonoBehaviour {
 
-	GameObject headL2;
+	GameObject headR2;
 	GameObject entityShar;
 
 	// Use this for initialization
 	void Start () {
 
-		headL2 = GameObject.Find( "headR2" );
-		headL2.SetActive( false );
+		headR2 = GameObject.Find( "headR2" );
+		headR2.SetActive( false );
 
 		entityShar = GameObject.Find( "EntityShar2" );
 		entityShar.SetActive( false );
@@ -30,7 +30,7 @@ public class RightHead : MonoBehaviour {
 		gameObject.transform.GetComponent<SpriteRenderer>().enabled = false;
 		audio.Play();
 
-		headL2.SetActive( true );
+		headR2.SetActive( true );
 		entityShar.SetActive( true );
 	}
 }
