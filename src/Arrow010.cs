@@ -14,7 +14,7 @@ public class Arrow010 : MonoBehaviour
     {
         if (coll.name.StartsWith("Line"))
         {
-            ((BoxCollider2D)(dragListener.collider2D)).enabled = false;
+            dragListener.collider2D.enabled = false;
             dragListener.transform.localPosition = new Vector3(startX, startY);
         }   
     }
@@ -23,7 +23,7 @@ public class Arrow010 : MonoBehaviour
     {
         if (coll.name.StartsWith("Line"))
         {
-            ((BoxCollider2D)(dragListener.collider2D)).enabled = true;
+            dragListener.collider2D.enabled = true;
         }  
     }
 }

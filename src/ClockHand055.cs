@@ -23,7 +23,7 @@ public class ClockHand055 : MonoBehaviour {
 	/// is taken once, so the dial must not move later.
 	/// </summary>
 	private void Awake () {
-		itemPos = (Vector2) Camera.main.WorldToScreenPoint(transform.position);
+		itemPos = Camera.main.WorldToScreenPoint(transform.position);
 
 		requiredHoursAngle = littleClockHand.transform.localRotation;
 		requiredMinutesAngle = transform.localRotation;

@@ -29,7 +29,7 @@ public class Flask057 : MonoBehaviour {
 		
 		// The 0.3 offset keeps some liquid showing at empty: 0 gives 0.3/6.3, about 0.05, and 6
 		// gives 1.
-		float lvl = ((float)value + 0.3f) / ((float)maxValue + 0.3f);
+		float lvl = (value + 0.3f) / (maxValue + 0.3f);
 		content.transform.localScale = new Vector3 (1, lvl, 1);
 		audio.Play ();
 		

@@ -73,7 +73,7 @@ public class Joystick014 : MonoBehaviour
         item.rigidbody2D.isKinematic = false;
 
         touchPos = pos;
-        joystikPos = (Vector2)(Camera.main.camera.WorldToScreenPoint(transform.position));
+        joystikPos = Camera.main.WorldToScreenPoint(transform.position);
     }
     
     void OnTouchDrag(Vector2 pos)

@@ -20,7 +20,7 @@ public class Screw011 : MonoBehaviour
     /// </summary>
     void OnTouchDown(Vector2 pos)
     {
-        itemPos = (Vector2)Camera.main.WorldToScreenPoint(transform.position);
+        itemPos = Camera.main.WorldToScreenPoint(transform.position);
         dragStart = pos - itemPos;
         startRotation = transform.localRotation;
     }
