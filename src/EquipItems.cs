@@ -25,7 +25,7 @@ public class EquipItems : MonoBehaviour
 			// Adds an InvEquipment when the object has none, so none has to be set up beforehand.
 			if (eq == null) eq = gameObject.AddComponent<InvEquipment>();
 
-			int max = 12; // (int)InvGameItem.Quality.Lucky;
+			int max = (int)InvGameItem.Quality.Lucky;
 			
 			for (int i = 0, imax = itemIDs.Length; i < imax; ++i)
 			{

@@ -24,7 +24,7 @@ public class EquipRandomItem : MonoBehaviour
 		if (items.Count == 0) return;
 
 		// Item quality determines the color. Earned is the last "un-lucky" color. Anything beyond that is lucky.
-		int max = 12; // (int)InvGameItem.Quality.Lucky;
+		int max = (int)InvGameItem.Quality.Lucky;
 		
 		// Pick a random base item
 		int rndIndex = Random.Range(0, items.Count);
