@@ -33,8 +33,6 @@ public class AvtomatListener058 : MonoBehaviour {
 		GameObject bottle = GameObject.Find ("bottle");
 		bottle.GetComponent<SpriteRenderer> ().enabled = true;
 		bottle.audio.Play ();
-		GameObject exitOn58 = GameObject.Find ("Exit");
-		Exit exit = exitOn58.GetComponent<Exit> ();
-		exit.openDelayed_05();
+		GameObject.Find ("Exit").GetComponent<Exit> ().openDelayed_05();
 	}
 }

@@ -32,9 +32,7 @@ public class Level046 : MonoBehaviour {
 
 	public void openTheDoor () 
 	{
-		GameObject exitOn46 = GameObject.Find ("Exit");
-		Exit exit = exitOn46.GetComponent<Exit> ();
-		exit.open ();
+		GameObject.Find ("Exit").GetComponent<Exit> ().open ();
 	}
 
 	public void hideWall () 

@@ -32,9 +32,7 @@ public class Level047 : MonoBehaviour {
 
 	public void openTheDoor () 
 	{
-		GameObject exitOn47 = GameObject.Find ("Exit");
-		Exit exit = exitOn47.GetComponent<Exit> ();
-		exit.open ();
+		GameObject.Find ("Exit").GetComponent<Exit> ().open ();
 	}
 
 	public void hideWall () 

@@ -17,8 +17,6 @@ public class Level048Tree : MonoBehaviour {
 	/// </summary>
 	public void openDoor () 
 	{
-		GameObject exitOn48 = GameObject.Find ("Exit");
-		Exit exit = exitOn48.GetComponent<Exit> ();
-		exit.open ();
+		GameObject.Find ("Exit").GetComponent<Exit> ().open ();
 	}
 }

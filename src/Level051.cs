@@ -21,8 +21,6 @@ public class Level051 : MonoBehaviour {
 
 	public void openDoors () 
 	{
-		GameObject exitOn51 = GameObject.Find ("Exit");
-		Exit exit = exitOn51.GetComponent<Exit> ();
-		exit.open ();
+		GameObject.Find ("Exit").GetComponent<Exit> ().open ();
 	}
 }

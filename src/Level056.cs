@@ -35,9 +35,7 @@ public class Level056 : MonoBehaviour {
 				break;
 			case 4:
 				gameObject.GetComponent<Animator> ().SetTrigger ("HM");
-				GameObject exitOn56 = GameObject.Find ("Exit");
-				Exit exit = exitOn56.GetComponent<Exit> ();
-				exit.open ();
+				GameObject.Find ("Exit").GetComponent<Exit> ().open ();
 				break;
 		}
 		state++;

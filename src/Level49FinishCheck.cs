@@ -29,9 +29,7 @@ public class Level49FinishCheck : MonoBehaviour {
 						entity2.collider2D.enabled = false;
 						entity3.collider2D.enabled = false;
 						GameObject.Find ("slot2").GetComponent<BoxCollider2D>().enabled = false;
-						GameObject exitOn49 = GameObject.Find ("Exit");
-						Exit exit = exitOn49.GetComponent<Exit> ();
-						exit.open ();
+						GameObject.Find ("Exit").GetComponent<Exit> ().open ();
 					}	
 				}
 			}
