@@ -5,7 +5,7 @@ using Xunit;
 public class Levels01To10Tests : Scene
 {
 	[Fact]
-	public void J01_ThreeBoxesOpenTheExit()
+	public void Level01_ThreeBoxesOpenTheExit()
 	{
 		Exit exit = MakeExit();
 		Engine001 engine = Obj("Engine", 0, 4).AddComponent<Engine001>();
@@ -30,7 +30,7 @@ public class Levels01To10Tests : Scene
 	}
 
 	[Fact]
-	public void J02_ArmPartsThenTapOpenTheArm()
+	public void Level02_ArmPartsThenTapOpenTheArm()
 	{
 		Engine002 e = Obj("Engine", 0, 4).AddComponent<Engine002>();
 		e.entry = MakeExit();
@@ -61,7 +61,7 @@ public class Levels01To10Tests : Scene
 	}
 
 	[Fact]
-	public void J03_ShakesDropStarsCodeOpens()
+	public void Level03_ShakesDropStarsCodeOpens()
 	{
 		GameObject go = Obj("Engine");
 		go.AddComponent<ShakeListener>();
@@ -86,7 +86,7 @@ public class Levels01To10Tests : Scene
 	}
 
 	[Fact]
-	public void J04_ButtonsInPasswordOrder()
+	public void Level04_ButtonsInPasswordOrder()
 	{
 		GameObject go = Obj("Engine", 0, 4);
 		KeyboardEngine k = go.AddComponent<KeyboardEngine>();
@@ -126,7 +126,7 @@ public class Levels01To10Tests : Scene
 	}
 
 	[Fact]
-	public void J05_DropsIntoTheBottle()
+	public void Level05_DropsIntoTheBottle()
 	{
 		Engine005 e = Obj("Engine", 0, 4).AddComponent<Engine005>();
 		e.exit = MakeExit();
@@ -155,7 +155,7 @@ public class Levels01To10Tests : Scene
 	}
 
 	[Fact]
-	public void J06_RubbingFadesTheElement()
+	public void Level06_RubbingFadesTheElement()
 	{
 		GameObject go = Obj("Engine", 0, 4);
 		KeyboardEngine k = go.AddComponent<KeyboardEngine>();
@@ -172,7 +172,7 @@ public class Levels01To10Tests : Scene
 	}
 
 	[Fact]
-	public void J07_BlocksOnSlotsThenCode()
+	public void Level07_BlocksOnSlotsThenCode()
 	{
 		GameObject go = Obj("Engine", 0, 4);
 		KeyboardEngine k = go.AddComponent<KeyboardEngine>();
@@ -214,7 +214,7 @@ public class Levels01To10Tests : Scene
 	}
 
 	[Fact]
-	public void J08_TiltAndLockTheDoors()
+	public void Level08_TiltAndLockTheDoors()
 	{
 		Level008 l = Obj("Level").AddComponent<Level008>();
 		l.exit = MakeExit();
@@ -251,7 +251,7 @@ public class Levels01To10Tests : Scene
 	}
 
 	[Fact]
-	public void J09_BallOnCellsInOrder()
+	public void Level09_BallOnCellsInOrder()
 	{
 		Level009 l = Obj("Level").AddComponent<Level009>();
 		l.exit = MakeExit();
@@ -283,7 +283,7 @@ public class Levels01To10Tests : Scene
 	}
 
 	[Fact]
-	public void J10_LineSendsThePieceBack()
+	public void Level10_LineSendsThePieceBack()
 	{
 		DragListener piece = Add<DragListener>("Piece", -3);
 		piece.isTouch = true;

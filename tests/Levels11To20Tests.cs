@@ -19,7 +19,7 @@ public class Levels11To20Tests : Scene
 	}
 
 	[Fact]
-	public void J11_ScrewsTurnedOutSlideTheWall()
+	public void Level11_ScrewsTurnedOutSlideTheWall()
 	{
 		Wall011 wall = Obj("Wall").AddComponent<Wall011>();
 		wall.gameObject.AddComponent<TweenPosition>().to = new Vector3(0, 1, 0);
@@ -50,7 +50,7 @@ public class Levels11To20Tests : Scene
 	}
 
 	[Fact]
-	public void J12_BlocksPlacedOpenExit()
+	public void Level12_BlocksPlacedOpenExit()
 	{
 		Blocks012 blocks = Obj("Blocks").AddComponent<Blocks012>();
 		blocks.exit = MakeExit();
@@ -69,7 +69,7 @@ public class Levels11To20Tests : Scene
 	}
 
 	[Fact]
-	public void J13_AllDressSlotsFilledComplete()
+	public void Level13_AllDressSlotsFilledComplete()
 	{
 		Level013 level = Obj("Level").AddComponent<Level013>();
 		level.exit = MakeExit();
@@ -91,7 +91,7 @@ public class Levels11To20Tests : Scene
 	}
 
 	[Fact]
-	public void J14_JoysticksPushItemsTwoFinishedOpenExit()
+	public void Level14_JoysticksPushItemsTwoFinishedOpenExit()
 	{
 		Level014 level = Obj("Level").AddComponent<Level014>();
 		level.exit = MakeExit();
@@ -126,7 +126,7 @@ public class Levels11To20Tests : Scene
 	}
 
 	[Fact]
-	public void J15_MonitorsSwappedIntoPlaceOpenExit()
+	public void Level15_MonitorsSwappedIntoPlaceOpenExit()
 	{
 		Level015 level = Obj("Level").AddComponent<Level015>();
 		level.exit = MakeExit();
@@ -153,7 +153,7 @@ public class Levels11To20Tests : Scene
 	}
 
 	[Fact]
-	public void J16_RopeTiedWheelsTurnedBoxShowsKey()
+	public void Level16_RopeTiedWheelsTurnedBoxShowsKey()
 	{
 		Level016 level = Obj("Level").AddComponent<Level016>();
 		Box016 box = Add<Box016>("Box");
@@ -201,7 +201,7 @@ public class Levels11To20Tests : Scene
 	}
 
 	[Fact]
-	public void J17_CoconutMilkToTheManOpensExit()
+	public void Level17_CoconutMilkToTheManOpensExit()
 	{
 		Level017 level = Obj("Level").AddComponent<Level017>();
 		level.gameObject.AddComponent<ShakeListener>();
@@ -243,7 +243,7 @@ public class Levels11To20Tests : Scene
 	}
 
 	[Fact]
-	public void J18_RightFlagsOnBarrelsOpenExit()
+	public void Level18_RightFlagsOnBarrelsOpenExit()
 	{
 		Level018 level = Obj("Level").AddComponent<Level018>();
 		level.isFlagsActive = true;
@@ -277,7 +277,7 @@ public class Levels11To20Tests : Scene
 	}
 
 	[Fact]
-	public void J19_RifleMadeAndUsedOnLock()
+	public void Level19_RifleMadeAndUsedOnLock()
 	{
 		Ground019 ground = Add<Ground019>("Ground", 0, -2);
 		Cork019 cork = Add<Cork019>("Cork", 2, 0);
@@ -311,7 +311,7 @@ public class Levels11To20Tests : Scene
 	}
 
 	[Fact]
-	public void J20_ShakesPlayMugsKeyOpensChest()
+	public void Level20_ShakesPlayMugsKeyOpensChest()
 	{
 		Level020 level = Obj("Level").AddComponent<Level020>();
 		level.gameObject.AddComponent<ShakeListener>();

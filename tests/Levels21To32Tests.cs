@@ -19,7 +19,7 @@ public class Levels21To32Tests : Scene
 	static bool On(GameObject go) { return go.GetComponent<BoxCollider2D>().enabled; }
 
 	[Fact]
-	public void J21_BellBurstsTurnTheClock()
+	public void Level21_BellBurstsTurnTheClock()
 	{
 		Clock021 clock = Obj("Clock", 0, 3).AddComponent<Clock021>();
 		clock.clockHand = Obj("Hand", 0, 0, clock.gameObject);
@@ -38,7 +38,7 @@ public class Levels21To32Tests : Scene
 	}
 
 	[Fact]
-	public void J22_SwordCutsEveryTentacle()
+	public void Level22_SwordCutsEveryTentacle()
 	{
 		octopus022 o = Obj("Octopus").AddComponent<octopus022>();
 		o.head = Obj("Head", 0, 2, o.gameObject); o.exit = exit; o.tentacles = Obj("Tentacles"); o.items = Obj("Items");
@@ -57,7 +57,7 @@ public class Levels21To32Tests : Scene
 	}
 
 	[Fact]
-	public void J23_EachRatClearsItsOwnGarbage()
+	public void Level23_EachRatClearsItsOwnGarbage()
 	{
 		Level023 level = Obj("Level").AddComponent<Level023>();
 		level.exit = exit; level.trash = Obj("Trash");
@@ -79,7 +79,7 @@ public class Levels21To32Tests : Scene
 	}
 
 	[Fact]
-	public void J24_PistolLeavesTheRequiredBottles()
+	public void Level24_PistolLeavesTheRequiredBottles()
 	{
 		Bottles024 bs = Obj("Bottles").AddComponent<Bottles024>();
 		bs.exit = exit; bs.requiredBottles = new[] { 1, 1, 0, 0, 0 };
@@ -111,7 +111,7 @@ public class Levels21To32Tests : Scene
 	}
 
 	[Fact]
-	public void J25_RightCoversShowTheKeys()
+	public void Level25_RightCoversShowTheKeys()
 	{
 		Barrels025 ctrl = Obj("Barrels").AddComponent<Barrels025>();
 		(ctrl.keyGroup = Obj("Keys")).SetActive(false);
@@ -138,7 +138,7 @@ public class Levels21To32Tests : Scene
 	}
 
 	[Fact]
-	public void J26_StackCheckedOnContact()
+	public void Level26_StackCheckedOnContact()
 	{
 		string[] n = { "black", "red2", "red", "yellow", "blue" };
 		for (int i = 0; i < 5; i++) Obj(n[i], -1, i - 2);
@@ -156,7 +156,7 @@ public class Levels21To32Tests : Scene
 	}
 
 	[Fact]
-	public void J28_CompassBearingsInOrder()
+	public void Level28_CompassBearingsInOrder()
 	{
 		GameObject open = Obj("Opened", 0, 3);
 		Level028 level = Obj("Level").AddComponent<Level028>();
@@ -191,7 +191,7 @@ public class Levels21To32Tests : Scene
 	}
 
 	[Fact]
-	public void J29_PumpsWithTheHoseFreeTheBox()
+	public void Level29_PumpsWithTheHoseFreeTheBox()
 	{
 		HoseListener029 hose = Add<HoseListener029>("hose", -3, 0);
 		hose.GetComponent<SpriteRenderer>().enabled = false;
@@ -214,7 +214,7 @@ public class Levels21To32Tests : Scene
 	}
 
 	[Fact]
-	public void J30_PlacedLettersSpellThePassword()
+	public void Level30_PlacedLettersSpellThePassword()
 	{
 		Level030 level = Obj("Level").AddComponent<Level030>();
 		level.targetPassword = "AB"; level.isFlagsActive = true;
@@ -237,7 +237,7 @@ public class Levels21To32Tests : Scene
 	}
 
 	[Fact]
-	public void J31_WaterHeldLevelFor15Seconds()
+	public void Level31_WaterHeldLevelFor15Seconds()
 	{
 		Level031Wheel w = Add<Level031Wheel>("Wheel");
 		w.water = Obj("Water", 0, -3);
@@ -265,7 +265,7 @@ public class Levels21To32Tests : Scene
 	}
 
 	[Fact]
-	public void J32_LocksLeverAndCells()
+	public void Level32_LocksLeverAndCells()
 	{
 		Obj("DoorAudio"); Obj("cell2"); Obj("lock1cell1");
 		RemoveLock032 lk = Add<RemoveLock032>("Lock", -3, 0);

@@ -34,7 +34,7 @@ public class Levels38To49Tests : Scene
 	static void Swipe(GameObject go, float dx, float dy) { Drag(go, go.transform.position + new Vector3(dx, dy + 0.2f, 0)); }
 
 	[Fact]
-	public void J38_CodeHidesPanelsAndOpensExit()
+	public void Level38_CodeHidesPanelsAndOpensExit()
 	{
 		Exit exit = MakeExit();
 		GameObject go = Obj("Level");
@@ -51,7 +51,7 @@ public class Levels38To49Tests : Scene
 	}
 
 	[Fact]
-	public void J39_OnlyRequiredGearsPlacedThenTurnAndOpen()
+	public void Level39_OnlyRequiredGearsPlacedThenTurnAndOpen()
 	{
 		Exit exit = MakeExit();
 		Gears039 gears = Obj("Gears").AddComponent<Gears039>();
@@ -79,7 +79,7 @@ public class Levels38To49Tests : Scene
 	}
 
 	[Fact]
-	public void J40_SecondLampOpensExitCheeseColliderOff()
+	public void Level40_SecondLampOpensExitCheeseColliderOff()
 	{
 		Exit exit = MakeExit();
 		Level040 level = Obj("Level").AddComponent<Level040>();
@@ -122,7 +122,7 @@ public class Levels38To49Tests : Scene
 	}
 
 	[Fact]
-	public void J42_ShakesTorsoOilHammerFadeAndOpen()
+	public void Level42_ShakesTorsoOilHammerFadeAndOpen()
 	{
 		Exit exit = MakeExit();
 		Level042 level = Level42(exit, out Item042[] items);
@@ -150,7 +150,7 @@ public class Levels38To49Tests : Scene
 	}
 
 	[Fact]
-	public void J42_HiddenOrUntorsoedRefuseAndHammerNeedsOil()
+	public void Level42_HiddenOrUntorsoedRefuseAndHammerNeedsOil()
 	{
 		Level042 level = Level42(MakeExit(), out Item042[] items);
 		GameObject fly = level.flyingItems[0].gameObject, item = items[0].gameObject;
@@ -170,7 +170,7 @@ public class Levels38To49Tests : Scene
 	}
 
 	[Fact]
-	public void J44_SecondPressOpensExitLaterBallPushed()
+	public void Level44_SecondPressOpensExitLaterBallPushed()
 	{
 		Exit exit = MakeExit();
 		Level044 level = Obj("Level").AddComponent<Level044>();
@@ -192,7 +192,7 @@ public class Levels38To49Tests : Scene
 	}
 
 	[Fact]
-	public void J45_MagnetsSwipeFlipAndOpen()
+	public void Level45_MagnetsSwipeFlipAndOpen()
 	{
 		Exit exit = MakeExit();
 		Level045 level = Obj("Level").AddComponent<Level045>();
@@ -216,7 +216,7 @@ public class Levels38To49Tests : Scene
 	}
 
 	[Fact]
-	public void J46_NumbersSlideShowKeyAndFreeze()
+	public void Level46_NumbersSlideShowKeyAndFreeze()
 	{
 		Exit exit = MakeExit();
 		Level046 level = Obj("Level").AddComponent<Level046>();
@@ -236,7 +236,7 @@ public class Levels38To49Tests : Scene
 	}
 
 	[Fact]
-	public void J47_PiecesSlideEnableColliderAndFreeze()
+	public void Level47_PiecesSlideEnableColliderAndFreeze()
 	{
 		Exit exit = MakeExit();
 		Level047 level = Obj("Level").AddComponent<Level047>();
@@ -255,7 +255,7 @@ public class Levels38To49Tests : Scene
 	}
 
 	[Fact]
-	public void J48_DropShowAcornShakeListenerAndDoor()
+	public void Level48_DropShowAcornShakeListenerAndDoor()
 	{
 		Exit exit = MakeExit();
 		Level048 level = Obj("Level").AddComponent<Level048>();
@@ -278,7 +278,7 @@ public class Levels38To49Tests : Scene
 	}
 
 	[Fact]
-	public void J49_EntitiesInPlaceOpenExitOtherwiseNothing()
+	public void Level49_EntitiesInPlaceOpenExitOtherwiseNothing()
 	{
 		Exit exit = MakeExit();
 		Level49FinishCheck check = Obj("Check").AddComponent<Level49FinishCheck>();

@@ -16,7 +16,7 @@ public class Levels50To62Tests : Scene
 	static void OpensAfter(Exit e, float t) { Player.Run(t - 0.1f); Assert.False(Opened(e)); Player.Run(0.2f); Assert.True(Opened(e)); }
 
 	[Fact]
-	public void J50_LoupeRevealsSymbols()
+	public void Level50_LoupeRevealsSymbols()
 	{
 		Level050 l = New<Level050>("Level");
 		l.exit = MakeExit();
@@ -31,7 +31,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J51_ThreeCoalsRunGenerator()
+	public void Level51_ThreeCoalsRunGenerator()
 	{
 		Exit exit = MakeExit();
 		Level051Generator g = New<Level051Generator>("Gen");
@@ -46,7 +46,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J52_LeverShowsDigits()
+	public void Level52_LeverShowsDigits()
 	{
 		Lever052 l = Add<Lever052>("Lever");
 		GameObject n = l.numbersGroup = l.lever = Obj("Numbers", 0, 3);
@@ -57,7 +57,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J53_ButtonsInScreenOrder()
+	public void Level53_ButtonsInScreenOrder()
 	{
 		Level053 l = New<Level053>("Level");
 		l.exit = MakeExit();
@@ -78,7 +78,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J55_HandsAtSavedPose()
+	public void Level55_HandsAtSavedPose()
 	{
 		ClockHand055 h = Add<ClockHand055>("Minute");
 		h.clocks = Obj("Clocks").GetComponent<Animator>();
@@ -97,7 +97,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J56_FiveOpenDoorCalls()
+	public void Level56_FiveOpenDoorCalls()
 	{
 		Exit exit = MakeExit();
 		Level056 l = New<Level056>("Level");
@@ -109,7 +109,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J57_FlasksAtRequiredValues()
+	public void Level57_FlasksAtRequiredValues()
 	{
 		Level057 l = New<Level057>("Level");
 		Animator a = l.GetComponent<Animator>();
@@ -123,7 +123,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J58_ThreeCoinsOpenExit()
+	public void Level58_ThreeCoinsOpenExit()
 	{
 		Exit exit = MakeExit();
 		Renderer bottle = Obj("bottle").renderer;
@@ -142,7 +142,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J59_ShovelPutsFireOut()
+	public void Level59_ShovelPutsFireOut()
 	{
 		Exit exit = MakeExit();
 		new GameObject("Inventory");
@@ -160,7 +160,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J60_LogsDropTheKey()
+	public void Level60_LogsDropTheKey()
 	{
 		Barrel060 b = Add<Barrel060>("Barrel");
 		b.flame = Obj("Flame", 0, 2);
@@ -180,7 +180,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J61_EighthTapBreaksStone()
+	public void Level61_EighthTapBreaksStone()
 	{
 		BigStounListener061 s = Add<BigStounListener061>("Stone");
 		GameObject[] g = { s.gameObject, Obj("stoun6"), Obj("stoun7"), Obj("stoun8") };
@@ -193,7 +193,7 @@ public class Levels50To62Tests : Scene
 	}
 
 	[Fact]
-	public void J62_AllNupsDynamicMoveDoor()
+	public void Level62_AllNupsDynamicMoveDoor()
 	{
 		BoardListener062 b = New<BoardListener062>("Board");
 		b.gameObject.AddComponent<TweenPosition>().to = Vector3.one;

@@ -20,7 +20,7 @@ public class Levels63To74Tests : Scene
 	static Rigidbody2D Body(GameObject go) { Rigidbody2D b = go.AddComponent<Rigidbody2D>(); b.isKinematic = true; return b; }
 
 	[Fact]
-	public void J63_LoupeRevealsNumber()
+	public void Level63_LoupeRevealsNumber()
 	{
 		GameObject n = Add<Number063>("n", 2).gameObject;
 		Sr(n).enabled = false;
@@ -32,7 +32,7 @@ public class Levels63To74Tests : Scene
 	}
 
 	[Fact]
-	public void J64_EighthPartRemoves()
+	public void Level64_EighthPartRemoves()
 	{
 		Exit e = MakeExit();
 		var l = On<Level064>("L");
@@ -46,7 +46,7 @@ public class Levels63To74Tests : Scene
 	}
 
 	[Fact]
-	public void J66_AllPlacedComplete()
+	public void Level66_AllPlacedComplete()
 	{
 		var l = On<Level066>("L");
 		Animator a = l.animator = l.GetComponent<Animator>();
@@ -67,7 +67,7 @@ public class Levels63To74Tests : Scene
 	}
 
 	[Fact]
-	public void J67_AnimalsPlacedExit()
+	public void Level67_AnimalsPlacedExit()
 	{
 		Exit e = MakeExit();
 		var l = On<Level067Listener>("L");
@@ -85,7 +85,7 @@ public class Levels63To74Tests : Scene
 	}
 
 	[Fact]
-	public void J68_KilledBugsExit()
+	public void Level68_KilledBugsExit()
 	{
 		var l = On<Level068>("L");
 		l.gameObject.AddComponent<ShakeListener>();
@@ -112,7 +112,7 @@ public class Levels63To74Tests : Scene
 	}
 
 	[Fact]
-	public void J69_ChainsDesksExit()
+	public void Level69_ChainsDesksExit()
 	{
 		Exit e = MakeExit();
 		ChainListener069[] c = new ChainListener069[4];
@@ -145,7 +145,7 @@ public class Levels63To74Tests : Scene
 	}
 
 	[Fact]
-	public void J70_FanOnShowsBattery()
+	public void Level70_FanOnShowsBattery()
 	{
 		Exit e = MakeExit();
 		var l = On<Level070Listener>("L");
@@ -160,7 +160,7 @@ public class Levels63To74Tests : Scene
 	}
 
 	[Fact]
-	public void J71_ShakesStickFlies()
+	public void Level71_ShakesStickFlies()
 	{
 		var l = On<Level071>("L");
 		l.gameObject.AddComponent<ShakeListener>();
@@ -186,7 +186,7 @@ public class Levels63To74Tests : Scene
 	}
 
 	[Fact]
-	public void J72_FireTorchesExit()
+	public void Level72_FireTorchesExit()
 	{
 		var b = Add<Bonfire072>("fire", 3);
 		Exit e = b.exit = MakeExit();
@@ -213,7 +213,7 @@ public class Levels63To74Tests : Scene
 	}
 
 	[Fact]
-	public void J73_CodesLightLamps()
+	public void Level73_CodesLightLamps()
 	{
 		var l = On<Level073>("L");
 		GameObject[] off = new GameObject[3];
@@ -241,7 +241,7 @@ public class Levels63To74Tests : Scene
 	}
 
 	[Fact]
-	public void J74_LeansTorchExit()
+	public void Level74_LeansTorchExit()
 	{
 		Exit e = MakeExit();
 		Entity shovel = Item("shovel");

@@ -25,7 +25,7 @@ public class NguiExampleTests : Scene
 	}
 
 	[Fact]
-	public void N1_EquipItemsEquipsEachIdAndRemovesItself()
+	public void EquipItemsEquipsEachIdAndRemovesItself()
 	{
 		InvDatabase db = Db("Database");
 		InvBaseItem sword = Base(db, 1, W), shield = Base(db, 3, InvBaseItem.Slot.Shield);
@@ -46,7 +46,7 @@ public class NguiExampleTests : Scene
 	}
 
 	[Fact]
-	public void N2_EquipRandomItemFromFirstDatabase()
+	public void EquipRandomItemFromFirstDatabase()
 	{
 		InvDatabase db = Db("Database");
 		Base(db, 1, W);
@@ -68,7 +68,7 @@ public class NguiExampleTests : Scene
 	}
 
 	[Fact]
-	public void N3_SlotClicksMoveItems()
+	public void SlotClicksMoveItems()
 	{
 		InvEquipment eq = Obj("Hero").AddComponent<InvEquipment>();
 		InvGameItem sword = new InvGameItem(1, Base(null, 1, W)), mace = new InvGameItem(4, Base(null, 4, W));
@@ -91,7 +91,7 @@ public class NguiExampleTests : Scene
 	}
 
 	[Fact]
-	public void N4_AttachmentPointHoldsCopyOfEquippedModel()
+	public void AttachmentPointHoldsCopyOfEquippedModel()
 	{
 		GameObject hero = Obj("Hero", 1, 1);
 		InvEquipment eq = hero.AddComponent<InvEquipment>();
@@ -112,7 +112,7 @@ public class NguiExampleTests : Scene
 	}
 
 	[Fact]
-	public void N5_ViewportFitsCameraToMarkers()
+	public void ViewportFitsCameraToMarkers()
 	{
 		// Made after the scene's camera, which stays Camera.main and is the source.
 		GameObject ui = new GameObject("UI Camera");

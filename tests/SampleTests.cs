@@ -40,7 +40,7 @@ public class SampleTests : Scene, IDisposable
 	}
 
 	[Fact]
-	public void S1_StartStartsServiceAwakeHooksOnDisableUnhooks()
+	public void StartStartsServiceAwakeHooksOnDisableUnhooks()
 	{
 		List<string> l = Log(() => Player.Step());
 		Assert.Equal(T + "Awake", l[0]);
@@ -53,7 +53,7 @@ public class SampleTests : Scene, IDisposable
 	}
 
 	[Fact]
-	public void S2_CallbacksLogCauses()
+	public void CallbacksLogCauses()
 	{
 		Causes<DirectTapPluginAndroid.FailToShowCause>(s.DirectTapOnShowNotPossible, "Can't be shown because : ", "GUI error", "No applications", "All applications installed", "Not yet fully loaded");
 		Causes<DirectTapPluginAndroid.DismissCause>(s.DirectTapOnDismiss, "Dismissed with ", "back button", "close button", "finish button", "download", "open url", "outside");
@@ -61,7 +61,7 @@ public class SampleTests : Scene, IDisposable
 	}
 
 	[Fact]
-	public void S3_ButtonsMakeTheirCalls()
+	public void ButtonsMakeTheirCalls()
 	{
 		Player.Step();
 		for (int r = 0; r < 4; r++)
@@ -82,7 +82,7 @@ public class SampleTests : Scene, IDisposable
 	}
 
 	[Fact]
-	public void S4_GetAdsIconThenTapOnce()
+	public void GetAdsIconThenTapOnce()
 	{
 		Player.Step();
 		List<string> l = Log(() => { Click(25); Click(24); Click(25); Click(25); });
@@ -90,7 +90,7 @@ public class SampleTests : Scene, IDisposable
 	}
 
 	[Fact]
-	public void S5_BackKeyReleasedShowsFinishScreenNoWait()
+	public void BackKeyReleasedShowsFinishScreenNoWait()
 	{
 		Player.Step();
 		Assert.Empty(Log(() => { Player.Key(KeyCode.Escape, true); Player.Step(); }));

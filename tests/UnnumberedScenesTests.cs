@@ -6,7 +6,7 @@ public class UnnumberedScenesTests : Scene
 	static GameObject Off(GameObject go) { go.renderer.enabled = false; if (go.collider2D) go.collider2D.enabled = false; return go; }
 
 	[Fact]
-	public void J80_BallRollsAndDropsKey()
+	public void BallRollsAndDropsKey()
 	{
 		Ball ball = Add<Ball>("ball");
 		Rigidbody2D body = ball.gameObject.AddComponent<Rigidbody2D>();
@@ -23,7 +23,7 @@ public class UnnumberedScenesTests : Scene
 	}
 
 	[Fact]
-	public void J81_MagnetLiftsWhileHeld()
+	public void MagnetLiftsWhileHeld()
 	{
 		Magnet magnet = Add<Magnet>("magnet");
 		Rigidbody2D body = magnet.ballBody = Obj("ball", 0, -3).AddComponent<Rigidbody2D>();
@@ -38,7 +38,7 @@ public class UnnumberedScenesTests : Scene
 	}
 
 	[Fact]
-	public void J82_SnakeInClosedBagOpensExit()
+	public void SnakeInClosedBagOpensExit()
 	{
 		BagOpen bag = Add<BagOpen>("bag");
 		GameObject b = bag.gameObject;
@@ -65,7 +65,7 @@ public class UnnumberedScenesTests : Scene
 	}
 
 	[Fact]
-	public void J83_BugBringsKeyDoorOpens()
+	public void BugBringsKeyDoorOpens()
 	{
 		new GameObject("Inventory");
 		BugController bug = Add<BugController>("bug");
@@ -90,7 +90,7 @@ public class UnnumberedScenesTests : Scene
 	}
 
 	[Fact]
-	public void J84_ShovelPlacedOnlyAfterBox()
+	public void ShovelPlacedOnlyAfterBox()
 	{
 		GameObject box = Obj("box");
 		Box2AndShovelShowScript box2 = Off(Obj("box2", 2)).AddComponent<Box2AndShovelShowScript>();
@@ -108,7 +108,7 @@ public class UnnumberedScenesTests : Scene
 	}
 
 	[Fact]
-	public void J85_VinesClearedThenTapOpens()
+	public void VinesClearedThenTapOpens()
 	{
 		GameObject door = Off(Add<EntryOpen>("DoorOpen", 0, -3).gameObject);
 		Exit exit = MakeExit();
@@ -126,7 +126,7 @@ public class UnnumberedScenesTests : Scene
 	}
 
 	[Fact]
-	public void J86_BothBallsLitOpenExit()
+	public void BothBallsLitOpenExit()
 	{
 		LeftHead lh = Add<LeftHead>("headL", -3);
 		RightHead rh = Add<RightHead>("headR", 3);
@@ -150,7 +150,7 @@ public class UnnumberedScenesTests : Scene
 	}
 
 	[Fact]
-	public void J87_FiveStonesOnEachPileOpenExit()
+	public void FiveStonesOnEachPileOpenExit()
 	{
 		StounListener left = Add<StounListener>("left", -3), right = Add<StounListener>("right", 3);
 		Exit exit = MakeExit();
@@ -163,7 +163,7 @@ public class UnnumberedScenesTests : Scene
 	}
 
 	[Fact]
-	public void J88_KeySpinsIdolSlidesExitOpens()
+	public void KeySpinsIdolSlidesExitOpens()
 	{
 		IdolListener idol = Obj("idol", 1).AddComponent<IdolListener>();
 		GameObject key = Off(Obj("key"));
@@ -179,7 +179,7 @@ public class UnnumberedScenesTests : Scene
 	}
 
 	[Fact]
-	public void J89_FiresInOrderOpenExit()
+	public void FiresInOrderOpenExit()
 	{
 		MainPiramidListener p = Obj("piramid").AddComponent<MainPiramidListener>();
 		GameObject l = p.fire_l = Obj("fl"), r = p.fire_r = Obj("fr"), c = p.fire_c = Obj("fc");
